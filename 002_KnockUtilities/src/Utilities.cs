@@ -4,12 +4,45 @@ using System.Data;
 using System.Data.OleDb;
 using System.Collections;
 using System.ComponentModel;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Microsoft.Win32;
 
 namespace KnockUtilities
 {
 	public partial class utilities : System.Windows.Forms.Form
 	{
+		// The column count of a version 4 addressStatus table; older tables have fewer.
+		private const int VERSION4COUNT = 13;
+		private string myDataPath;
+		private string myFileName;
+		private StatusForm myStatus;
+		private bool autoRestoreFlag = false;
+		private int myColumnCount;
+		private int restoreBarMin = 0;
+		private int restoreBarMax = 100;
+
+		public utilities()
+		{
+			InitializeComponent();
+
+			// The path ends with a separator, because file names are appended to it directly.
+			RegistryKey myRegKey = Registry.LocalMachine.OpenSubKey("Software\\Caldenor Networks\\myDataPath");
+			myDataPath = (string)myRegKey.GetValue("DataPath");
+			myRegKey.Close();
+			// Until a file is chosen, Restore finds only the data folder and asks for a file.
+			myFileName = myDataPath;
+
+			if (restoreDefault)
+			{
+				autoRestore();
+			}
+			if (fixErrors)
+			{
+				fixDbErrors();
+			}
+		}
+
 		/// <summary>
 		/// The main entry point for the application.
 		/// </summary>
@@ -134,6 +167,8 @@ namespace KnockUtilities
 		{
 			DirectoryInfo directoryInfo1 = new DirectoryInfo (myDataPath);
 			FileInfo [] fileInfo= directoryInfo1.GetFiles("knockitV2-*.mdb");
+			// Sorted by name, so that index i holds knockitV2-(i+1).mdb.
+			Array.Sort(fileInfo, delegate(FileInfo a, FileInfo b) { return String.CompareOrdinal(a.Name, b.Name); });
 			int fileNumber = 1;
 			// When five or more backups exist, the one with the oldest LastWriteTime is reused;
 			// starting from now means any file written before this moment can be picked.
@@ -333,6 +368,24 @@ namespace KnockUtilities
 			Cursor.Current = Cursors.WaitCursor;
 			checkInvalidFileNames();
 			Cursor.Current = Cursors.Default;
+		}
+
+		/// <summary>
+		/// Every backup is named knockitV2- plus a number 1 to 5 plus .mdb. Any other file that
+		/// matches knockitV2-*.mdb throws the numbering of getFileName off, so it is deleted and
+		/// its name written to the status box.
+		/// </summary>
+		private void checkInvalidFileNames()
+		{
+			DirectoryInfo directoryInfo1 = new DirectoryInfo(myDataPath);
+			foreach (FileInfo fileInfo in directoryInfo1.GetFiles("knockitV2-*.mdb"))
+			{
+				if (!Regex.IsMatch(fileInfo.Name, "^knockitV2-[1-5]\\.mdb$"))
+				{
+					fileInfo.Delete();
+					statusBox.Text += "Deleted " + fileInfo.Name + "\r\n";
+				}
+			}
 		}
 
 		/// <summary>

@@ -1,0 +1,237 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using KnockUtilities;
+using Xunit;
+
+public class UtilitiesTests
+{
+	private const string Incorrect = "File selected is incorrect or \r\nyou need to select a file to restore first";
+	private const string Address = "INSERT INTO addressStatus VALUES (?, ?, ?, 'pop', 'no', 2, 200, ?, ?, ?, 'srv', 'path', ?)";
+
+	private static utilities Show()
+	{
+		utilities form = new utilities();
+		form.Show();
+		return form;
+	}
+
+	// Main keeps the flag it set, as in a real start; the next test starts without it.
+	private static void RunMain(Knock knock, params string[] args)
+	{
+		knock.WhenShown = delegate(Form form) { Knock.Click(form, "exitButton"); };
+		knock.RunMain(typeof(utilities), args);
+		typeof(utilities).GetField("restoreDefault", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+		typeof(utilities).GetField("fixErrors", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+	}
+
+	private static string Backup(Knock knock, string name)
+	{
+		string backup = knock.Folder + "/" + name;
+		File.Copy(knock.DataPath + "knockitV2.mdb", backup);
+		return backup;
+	}
+
+	[Fact]
+	public void StartOpensTheWindowAndExitClosesIt()
+	{
+		using (Knock knock = new Knock())
+		{
+			Form shown = null;
+			knock.WhenShown = delegate(Form form) { shown = form; Knock.Click(form, "exitButton"); };
+			knock.RunMain(typeof(utilities));
+			Assert.True(shown.IsDisposed);
+			Assert.Empty(knock.Messages);
+		}
+	}
+
+	[Fact]
+	public void BrowseShowsTheChosenFile()
+	{
+		using (Knock knock = new Knock())
+		{
+			utilities form = Show();
+			knock.ChooseFile = Backup(knock, "backup.mdb");
+			Knock.Click(form, "browseButton");
+			Label fileNameLabel = (Label)Knock.Field(form, "fileNameLabel");
+			Assert.Equal("File: " + knock.ChooseFile, fileNameLabel.Text);
+			Assert.True(fileNameLabel.Visible);
+			Assert.False(((Label)Knock.Field(form, "label1")).Visible);
+		}
+	}
+
+	[Fact]
+	public void RestoreMergesTheCleanedBackupIntoTheDatabase()
+	{
+		using (Knock knock = new Knock())
+		{
+			string live = knock.DataPath + "knockitV2.mdb";
+			string backup = Backup(knock, "backup.mdb");
+			Knock.Scalar(live, Address, "keep@x.com", "Keep", "Live", "live", DateTime.Today, DateTime.Today, "none");
+			Knock.Scalar(live, "INSERT INTO serversTable VALUES ('mail.x.com', 'old', 0)");
+			Knock.Scalar(backup, Address, "keep@x.com", "Keep", "Backup", "backup", DateTime.Today, DateTime.Today, "none");
+			Knock.Scalar(backup, Address, " new@x.com ", "\"Quoted\" Name", null, "", new DateTime(2026, 3, 1, 14, 30, 0), DateTime.Today, "10.10.0.100 10.10.0.100 10.10.0.200");
+			Knock.Scalar(backup, "INSERT INTO serversTable VALUES ('mail.x.com', 'new', 1)");
+			Knock.Scalar(backup, "INSERT INTO secretTable VALUES ('sec1', 3, 10, '2026-02-02 08:00:00', 1)");
+			Knock.Scalar(backup, "UPDATE settings SET subjectText = ?", "Subject \"A\"");
+			utilities form = Show();
+			knock.ChooseFile = backup;
+			Knock.Click(form, "browseButton");
+			Knock.Click(form, "restoreButton");
+
+			Assert.Equal(new[] { "DataBase Restore Complete" }, knock.Messages);
+			Assert.Equal("live", Knock.Scalar(live, "SELECT subject FROM addressStatus WHERE emailAddress = 'keep@x.com'"));
+			Assert.Equal("Quoted Name", Knock.Scalar(live, "SELECT emailName FROM addressStatus WHERE emailAddress = 'new@x.com'"));
+			Assert.Equal("none", Knock.Scalar(live, "SELECT name FROM addressStatus WHERE emailAddress = 'new@x.com'"));
+			Assert.Equal("none", Knock.Scalar(live, "SELECT subject FROM addressStatus WHERE emailAddress = 'new@x.com'"));
+			Assert.Equal(new DateTime(2026, 3, 1), Knock.Scalar(live, "SELECT firstReceivedDate FROM addressStatus WHERE emailAddress = 'new@x.com'"));
+			string[] ipAddresses = ((string)Knock.Scalar(live, "SELECT ipAddresses FROM addressStatus WHERE emailAddress = 'new@x.com'")).Split(' ');
+			Assert.Equal(new[] { "10.10.0.100", "10.10.0.200" }, ipAddresses.OrderBy(ip => ip));
+			Assert.Equal("new", Knock.Scalar(live, "SELECT status FROM serversTable WHERE server = 'mail.x.com'"));
+			Assert.Equal(3, Knock.Scalar(live, "SELECT count FROM secretTable WHERE secret = 'sec1'"));
+			Assert.Equal("Subject A", Knock.Scalar(live, "SELECT subjectText FROM settings WHERE id = 1"));
+		}
+	}
+
+	[Fact]
+	public void RestorePadsAVersion3Backup()
+	{
+		using (Knock knock = new Knock())
+		{
+			string backup = Backup(knock, "version3.mdb");
+			Knock.Scalar(backup, "DROP TABLE addressStatus");
+			Knock.Scalar(backup, "CREATE TABLE addressStatus (emailAddress VARCHAR(150), emailName VARCHAR(64), name VARCHAR(50), server VARCHAR(64), knockDelete VARCHAR(50), numMessagesReceived INT, status INT, subject VARCHAR(250), firstReceivedDate DATETIME, lastReceivedDate DATETIME)");
+			Knock.Scalar(backup, "INSERT INTO addressStatus VALUES ('old@x.com', 'Old', 'Old', 'pop', 'no', 1, 200, 'hi', '2020-01-01', '2020-01-02')");
+			utilities form = Show();
+			knock.ChooseFile = backup;
+			Knock.Click(form, "browseButton");
+			Knock.Click(form, "restoreButton");
+			Assert.Equal("none", Knock.Scalar(knock.DataPath + "knockitV2.mdb", "SELECT lastServer || returnPath || ipAddresses FROM addressStatus WHERE emailAddress = 'old@x.com'").ToString().Replace("nonenonenone", "none"));
+		}
+	}
+
+	[Fact]
+	public void RestoreRefusesNothingChosenAndFilesThatAreNotMdb()
+	{
+		using (Knock knock = new Knock())
+		{
+			utilities form = Show();
+			Knock.Click(form, "restoreButton");
+			knock.ChooseFile = knock.Folder + "/notes.txt";
+			File.WriteAllText(knock.ChooseFile, "not a database");
+			Knock.Click(form, "browseButton");
+			Knock.Click(form, "restoreButton");
+			Assert.Equal(new[] { Incorrect, Incorrect }, knock.Messages);
+		}
+	}
+
+	[Fact]
+	public void RepairRebuildsTheDatabaseAndKeepsTheOldOneAsABackup()
+	{
+		using (Knock knock = new Knock())
+		{
+			string live = knock.DataPath + "knockitV2.mdb";
+			string ipAddresses = string.Join(" ", Enumerable.Range(100, 10).Select(i => "192.168.10." + i));
+			Knock.Scalar(live, Address, "a@x.com", "  ", "A", new string('s', 300), DateTime.Today, new DateTime(2026, 3, 2, 9, 15, 0), ipAddresses);
+			Knock.Scalar(live, "INSERT INTO serversTable VALUES ('mail.x.com', 'ok', 1)");
+			Knock.Scalar(live, "INSERT INTO secretTable VALUES ('sec1', 3, 10, '2026-02-02 08:00:00', 1)");
+			File.WriteAllText(knock.Folder + "/Messages/Retry/1.eml", "retry");
+			File.WriteAllText(knock.Folder + "/Messages/Relay/2.eml", "relay");
+			Knock.Click(Show(), "repairButton");
+
+			Assert.Empty(knock.Messages);
+			Assert.False(File.Exists(knock.DataPath + "temp.mdb"));
+			Assert.Equal(300L, Knock.Scalar(knock.DataPath + "knockitV2-1.mdb", "SELECT length(subject) FROM addressStatus"));
+			Assert.Equal(250L, Knock.Scalar(live, "SELECT length(subject) FROM addressStatus"));
+			Assert.Equal("none", Knock.Scalar(live, "SELECT emailName FROM addressStatus"));
+			Assert.Equal(new DateTime(2026, 3, 2), Knock.Scalar(live, "SELECT lastReceivedDate FROM addressStatus"));
+			string repaired = (string)Knock.Scalar(live, "SELECT ipAddresses FROM addressStatus");
+			Assert.InRange(repaired.Length, 80, 98);
+			Assert.Equal(1L, Knock.Scalar(live, "SELECT count(*) FROM serversTable WHERE listServ = 1"));
+			Assert.Equal(1L, Knock.Scalar(live, "SELECT count(*) FROM secretTable"));
+			Assert.Empty(Directory.GetFiles(knock.Folder + "/Messages/Retry"));
+			Assert.Empty(Directory.GetFiles(knock.Folder + "/Messages/Relay"));
+		}
+	}
+
+	[Fact]
+	public void RepairReusesTheOldestOfFiveBackupSlots()
+	{
+		using (Knock knock = new Knock())
+		{
+			foreach (int slot in new[] { 4, 2, 5, 1, 3 })
+			{
+				string backup = Backup(knock, "Data/knockitV2-" + slot + ".mdb");
+				File.SetLastWriteTime(backup, slot == 3 ? new DateTime(2020, 1, 1) : DateTime.Today.AddDays(-slot));
+			}
+			Knock.Scalar(knock.DataPath + "knockitV2.mdb", Address, "marker@x.com", "M", "M", "m", DateTime.Today, DateTime.Today, "none");
+			Knock.Click(Show(), "repairButton");
+			for (int slot = 1; slot <= 5; slot++)
+			{
+				Assert.Equal(slot == 3 ? 1L : 0L, Knock.Scalar(knock.DataPath + "knockitV2-" + slot + ".mdb", "SELECT count(*) FROM addressStatus"));
+			}
+		}
+	}
+
+	[Fact]
+	public void RepairWithoutTheTemplateLeavesTheDatabase()
+	{
+		using (Knock knock = new Knock())
+		{
+			File.Delete(knock.DataPath + "template.mdb");
+			Knock.Scalar(knock.DataPath + "knockitV2.mdb", Address, "marker@x.com", "M", "M", "m", DateTime.Today, DateTime.Today, "none");
+			Knock.Click(Show(), "repairButton");
+			Assert.Equal(new[] { "Error creating files" }, knock.Messages);
+			Assert.Equal(1L, Knock.Scalar(knock.DataPath + "knockitV2.mdb", "SELECT count(*) FROM addressStatus"));
+			Assert.False(File.Exists(knock.DataPath + "knockitV2-1.mdb"));
+		}
+	}
+
+	[Fact]
+	public void RestoreDefaultRestoresTheNamedBackupOnlyWhenItExists()
+	{
+		using (Knock knock = new Knock())
+		{
+			RunMain(knock, "restoreDefault");
+			Assert.Empty(knock.Messages);
+
+			string backup = Backup(knock, "Data/knockitV2Bak.mdb");
+			Knock.Scalar(backup, Address, "saved@x.com", "S", "S", "s", DateTime.Today, DateTime.Today, "none");
+			File.WriteAllText(knock.DataPath + "knockitV2-old.mdb", "");
+			RunMain(knock, "restoreDefault");
+			Assert.Equal(new[] { "Done restoring Database, you may now exit" }, knock.Messages);
+			Assert.Equal(1L, Knock.Scalar(knock.DataPath + "knockitV2.mdb", "SELECT count(*) FROM addressStatus WHERE emailAddress = 'saved@x.com'"));
+			Assert.False(File.Exists(knock.DataPath + "knockitV2-old.mdb"));
+		}
+	}
+
+	[Fact]
+	public void FixErrorsRepairsTheDatabase()
+	{
+		using (Knock knock = new Knock())
+		{
+			RunMain(knock, "fixErrors");
+			Assert.Equal(new[] { "Database Verification Complete, you may now exit" }, knock.Messages);
+			Assert.True(File.Exists(knock.DataPath + "knockitV2-1.mdb"));
+		}
+	}
+
+	[Fact]
+	public void CheckFileNamesDeletesStrayBackupNames()
+	{
+		using (Knock knock = new Knock())
+		{
+			foreach (string name in new[] { "1", "2", "3", "4", "5", "6", "12", "old" })
+			{
+				File.WriteAllText(knock.DataPath + "knockitV2-" + name + ".mdb", "");
+			}
+			utilities form = Show();
+			Knock.Click(form, "checkFileNameButton");
+			string[] left = Directory.GetFiles(knock.DataPath, "knockitV2-*.mdb").Select(Path.GetFileName).OrderBy(name => name).ToArray();
+			Assert.Equal(new[] { "knockitV2-1.mdb", "knockitV2-2.mdb", "knockitV2-3.mdb", "knockitV2-4.mdb", "knockitV2-5.mdb" }, left);
+			Assert.Contains("knockitV2-old.mdb", ((TextBox)Knock.Field(form, "statusBox")).Text);
+		}
+	}
+}

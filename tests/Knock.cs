@@ -13,8 +13,9 @@ using Xunit;
 
 /// <summary>
 /// A data folder laid out by stubs/install.sh and registered for this process, and a timer that
-/// answers the dialogs the programs open: it records and closes each message box, and gives each
-/// file dialog the file in ChooseFile.
+/// answers the dialogs the programs open: it records and closes each message box, gives each
+/// file dialog the file in ChooseFile, and records the text of any other dialog and presses its
+/// accept button.
 /// </summary>
 public class Knock : IDisposable
 {
@@ -25,7 +26,6 @@ public class Knock : IDisposable
 	public readonly string DataPath;
 	public readonly List<string> Messages = new List<string>();
 	public string ChooseFile;
-	public Type MainForm;
 	public Action<Form> WhenShown;
 
 	static Knock()
@@ -79,7 +79,6 @@ public class Knock : IDisposable
 	/// <summary>Runs the program's Main as its start command does, until its form closes.</summary>
 	public void RunMain(Type program, params string[] args)
 	{
-		this.MainForm = program;
 		program.GetMethod("Main", Members).Invoke(null, new object[] { args });
 	}
 
@@ -101,10 +100,21 @@ public class Knock : IDisposable
 				((Button)Field(dialog, "openSaveButton")).PerformClick();
 				answered = true;
 			}
+			else if (form.Modal && form.AcceptButton != null)
+			{
+				string text = form.Text;
+				foreach (Control control in form.Controls)
+				{
+					text += "\n" + control.Text;
+				}
+				this.Messages.Add(text);
+				form.AcceptButton.PerformClick();
+				answered = true;
+			}
 		}
 		foreach (Form form in new ArrayList(Application.OpenForms))
 		{
-			if (!answered && form.GetType() == this.MainForm && form.Visible && this.WhenShown != null)
+			if (!answered && form.Visible && this.WhenShown != null)
 			{
 				Action<Form> whenShown = this.WhenShown;
 				this.WhenShown = null;

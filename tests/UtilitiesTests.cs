@@ -9,7 +9,10 @@ using Xunit;
 public class UtilitiesTests
 {
 	private const string Incorrect = "File selected is incorrect or \r\nyou need to select a file to restore first";
-	private const string Address = "INSERT INTO addressStatus VALUES (?, ?, ?, 'pop', 'no', 2, 200, ?, ?, ?, 'srv', 'path', ?)";
+	private const string Address = "INSERT INTO addressStatus VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)";
+	private const string Server = "INSERT INTO serversTable VALUES (?, ?, ?)";
+	private const string Secret = "INSERT INTO secretTable VALUES (?, ?, ?, ?, ?)";
+	private const string Column = "SELECT {0} FROM addressStatus WHERE emailAddress = ?";
 
 	private static utilities Show()
 	{
@@ -69,12 +72,12 @@ public class UtilitiesTests
 		{
 			string live = knock.DataPath + "knockitV2.mdb";
 			string backup = Backup(knock, "backup.mdb");
-			Knock.Scalar(live, Address, "keep@x.com", "Keep", "Live", "live", DateTime.Today, DateTime.Today, "none");
-			Knock.Scalar(live, "INSERT INTO serversTable VALUES ('mail.x.com', 'old', 0)");
-			Knock.Scalar(backup, Address, "keep@x.com", "Keep", "Backup", "backup", DateTime.Today, DateTime.Today, "none");
-			Knock.Scalar(backup, Address, " new@x.com ", "\"Quoted\" Name", null, "", new DateTime(2026, 3, 1, 14, 30, 0), DateTime.Today, "10.10.0.100 10.10.0.100 10.10.0.200");
-			Knock.Scalar(backup, "INSERT INTO serversTable VALUES ('mail.x.com', 'new', 1)");
-			Knock.Scalar(backup, "INSERT INTO secretTable VALUES ('sec1', 3, 10, '2026-02-02 08:00:00', 1)");
+			Knock.Scalar(live, Address, "keep@x.com", "Keep", "Live", "pop", "no", 2, 200, "live", DateTime.Today, DateTime.Today, "srv", "path", "none");
+			Knock.Scalar(live, Server, "mail.x.com", "old", false);
+			Knock.Scalar(backup, Address, "keep@x.com", "Keep", "Backup", "pop", "no", 2, 200, "backup", DateTime.Today, DateTime.Today, "srv", "path", "none");
+			Knock.Scalar(backup, Address, " new@x.com ", "\"Quoted\" Name", null, "pop", "no", 2, 200, "", new DateTime(2026, 3, 1, 14, 30, 0), DateTime.Today, "srv", "path", "10.10.0.100 10.10.0.100 10.10.0.200");
+			Knock.Scalar(backup, Server, "mail.x.com", "new", true);
+			Knock.Scalar(backup, Secret, "sec1", 3, 10, DateTime.Today, true);
 			Knock.Scalar(backup, "UPDATE settings SET subjectText = ?", "Subject \"A\"");
 			utilities form = Show();
 			knock.ChooseFile = backup;
@@ -82,15 +85,15 @@ public class UtilitiesTests
 			Knock.Click(form, "restoreButton");
 
 			Assert.Equal(new[] { "DataBase Restore Complete" }, knock.Messages);
-			Assert.Equal("live", Knock.Scalar(live, "SELECT subject FROM addressStatus WHERE emailAddress = 'keep@x.com'"));
-			Assert.Equal("Quoted Name", Knock.Scalar(live, "SELECT emailName FROM addressStatus WHERE emailAddress = 'new@x.com'"));
-			Assert.Equal("none", Knock.Scalar(live, "SELECT name FROM addressStatus WHERE emailAddress = 'new@x.com'"));
-			Assert.Equal("none", Knock.Scalar(live, "SELECT subject FROM addressStatus WHERE emailAddress = 'new@x.com'"));
-			Assert.Equal(new DateTime(2026, 3, 1), Knock.Scalar(live, "SELECT firstReceivedDate FROM addressStatus WHERE emailAddress = 'new@x.com'"));
-			string[] ipAddresses = ((string)Knock.Scalar(live, "SELECT ipAddresses FROM addressStatus WHERE emailAddress = 'new@x.com'")).Split(' ');
+			Assert.Equal("live", Knock.Scalar(live, string.Format(Column, "subject"), "keep@x.com"));
+			Assert.Equal("Quoted Name", Knock.Scalar(live, string.Format(Column, "emailName"), "new@x.com"));
+			Assert.Equal("none", Knock.Scalar(live, string.Format(Column, "name"), "new@x.com"));
+			Assert.Equal("none", Knock.Scalar(live, string.Format(Column, "subject"), "new@x.com"));
+			Assert.Equal(new DateTime(2026, 3, 1), Knock.Scalar(live, string.Format(Column, "firstReceivedDate"), "new@x.com"));
+			string[] ipAddresses = ((string)Knock.Scalar(live, string.Format(Column, "ipAddresses"), "new@x.com")).Split(' ');
 			Assert.Equal(new[] { "10.10.0.100", "10.10.0.200" }, ipAddresses.OrderBy(ip => ip));
-			Assert.Equal("new", Knock.Scalar(live, "SELECT status FROM serversTable WHERE server = 'mail.x.com'"));
-			Assert.Equal(3, Knock.Scalar(live, "SELECT count FROM secretTable WHERE secret = 'sec1'"));
+			Assert.Equal("new", Knock.Scalar(live, "SELECT status FROM serversTable WHERE server = ?", "mail.x.com"));
+			Assert.Equal(3, Knock.Scalar(live, "SELECT count FROM secretTable WHERE secret = ?", "sec1"));
 			Assert.Equal("Subject A", Knock.Scalar(live, "SELECT subjectText FROM settings WHERE id = 1"));
 		}
 	}
@@ -103,12 +106,12 @@ public class UtilitiesTests
 			string backup = Backup(knock, "version3.mdb");
 			Knock.Scalar(backup, "DROP TABLE addressStatus");
 			Knock.Scalar(backup, "CREATE TABLE addressStatus (emailAddress VARCHAR(150), emailName VARCHAR(64), name VARCHAR(50), server VARCHAR(64), knockDelete VARCHAR(50), numMessagesReceived INT, status INT, subject VARCHAR(250), firstReceivedDate DATETIME, lastReceivedDate DATETIME)");
-			Knock.Scalar(backup, "INSERT INTO addressStatus VALUES ('old@x.com', 'Old', 'Old', 'pop', 'no', 1, 200, 'hi', '2020-01-01', '2020-01-02')");
+			Knock.Scalar(backup, "INSERT INTO addressStatus VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", "old@x.com", "Old", "Old", "pop", "no", 1, 200, "hi", DateTime.Today, DateTime.Today);
 			utilities form = Show();
 			knock.ChooseFile = backup;
 			Knock.Click(form, "browseButton");
 			Knock.Click(form, "restoreButton");
-			Assert.Equal("none", Knock.Scalar(knock.DataPath + "knockitV2.mdb", "SELECT lastServer || returnPath || ipAddresses FROM addressStatus WHERE emailAddress = 'old@x.com'").ToString().Replace("nonenonenone", "none"));
+			Assert.Equal("nonenonenone", Knock.Scalar(knock.DataPath + "knockitV2.mdb", string.Format(Column, "lastServer || returnPath || ipAddresses"), "old@x.com"));
 		}
 	}
 
@@ -134,9 +137,9 @@ public class UtilitiesTests
 		{
 			string live = knock.DataPath + "knockitV2.mdb";
 			string ipAddresses = string.Join(" ", Enumerable.Range(100, 10).Select(i => "192.168.10." + i));
-			Knock.Scalar(live, Address, "a@x.com", "  ", "A", new string('s', 300), DateTime.Today, new DateTime(2026, 3, 2, 9, 15, 0), ipAddresses);
-			Knock.Scalar(live, "INSERT INTO serversTable VALUES ('mail.x.com', 'ok', 1)");
-			Knock.Scalar(live, "INSERT INTO secretTable VALUES ('sec1', 3, 10, '2026-02-02 08:00:00', 1)");
+			Knock.Scalar(live, Address, "a@x.com", "  ", "A", "pop", "no", 2, 200, new string('s', 300), DateTime.Today, new DateTime(2026, 3, 2, 9, 15, 0), "srv", "path", ipAddresses);
+			Knock.Scalar(live, Server, "mail.x.com", "ok", true);
+			Knock.Scalar(live, Secret, "sec1", 3, 10, DateTime.Today, true);
 			File.WriteAllText(knock.Folder + "/Messages/Retry/1.eml", "retry");
 			File.WriteAllText(knock.Folder + "/Messages/Relay/2.eml", "relay");
 			Knock.Click(Show(), "repairButton");
@@ -166,7 +169,7 @@ public class UtilitiesTests
 				string backup = Backup(knock, "Data/knockitV2-" + slot + ".mdb");
 				File.SetLastWriteTime(backup, slot == 3 ? new DateTime(2020, 1, 1) : DateTime.Today.AddDays(-slot));
 			}
-			Knock.Scalar(knock.DataPath + "knockitV2.mdb", Address, "marker@x.com", "M", "M", "m", DateTime.Today, DateTime.Today, "none");
+			Knock.Scalar(knock.DataPath + "knockitV2.mdb", Address, "marker@x.com", "M", "M", "pop", "no", 2, 200, "m", DateTime.Today, DateTime.Today, "srv", "path", "none");
 			Knock.Click(Show(), "repairButton");
 			for (int slot = 1; slot <= 5; slot++)
 			{
@@ -181,7 +184,7 @@ public class UtilitiesTests
 		using (Knock knock = new Knock())
 		{
 			File.Delete(knock.DataPath + "template.mdb");
-			Knock.Scalar(knock.DataPath + "knockitV2.mdb", Address, "marker@x.com", "M", "M", "m", DateTime.Today, DateTime.Today, "none");
+			Knock.Scalar(knock.DataPath + "knockitV2.mdb", Address, "marker@x.com", "M", "M", "pop", "no", 2, 200, "m", DateTime.Today, DateTime.Today, "srv", "path", "none");
 			Knock.Click(Show(), "repairButton");
 			Assert.Equal(new[] { "Error creating files" }, knock.Messages);
 			Assert.Equal(1L, Knock.Scalar(knock.DataPath + "knockitV2.mdb", "SELECT count(*) FROM addressStatus"));
@@ -198,11 +201,11 @@ public class UtilitiesTests
 			Assert.Empty(knock.Messages);
 
 			string backup = Backup(knock, "Data/knockitV2Bak.mdb");
-			Knock.Scalar(backup, Address, "saved@x.com", "S", "S", "s", DateTime.Today, DateTime.Today, "none");
+			Knock.Scalar(backup, Address, "saved@x.com", "S", "S", "pop", "no", 2, 200, "s", DateTime.Today, DateTime.Today, "srv", "path", "none");
 			File.WriteAllText(knock.DataPath + "knockitV2-old.mdb", "");
 			RunMain(knock, "restoreDefault");
 			Assert.Equal(new[] { "Done restoring Database, you may now exit" }, knock.Messages);
-			Assert.Equal(1L, Knock.Scalar(knock.DataPath + "knockitV2.mdb", "SELECT count(*) FROM addressStatus WHERE emailAddress = 'saved@x.com'"));
+			Assert.Equal(1L, Knock.Scalar(knock.DataPath + "knockitV2.mdb", string.Format(Column, "count(*)"), "saved@x.com"));
 			Assert.False(File.Exists(knock.DataPath + "knockitV2-old.mdb"));
 		}
 	}

@@ -383,7 +383,7 @@ namespace KnockUtilities
 				if (!Regex.IsMatch(fileInfo.Name, "^knockitV2-[1-5]\\.mdb$"))
 				{
 					fileInfo.Delete();
-					statusBox.Text += "Deleted " + fileInfo.Name + "\r\n";
+					statusBox.Text += "\r\nDeleted " + fileInfo.Name;
 				}
 			}
 		}

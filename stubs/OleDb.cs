@@ -53,7 +53,11 @@ namespace System.Data.OleDb
 			{
 				throw new InvalidOperationException("Could not find file '" + this.DataSource + "'.");
 			}
-			this.Close();
+			// As in OleDb, opening an open connection is an error.
+			if (this.sqliteConnection != null)
+			{
+				throw new InvalidOperationException("The connection was not closed. The connection's current state is open.");
+			}
 			this.sqliteConnection = new SqliteConnection("Data Source=" + this.DataSource);
 			this.sqliteConnection.Open();
 		}

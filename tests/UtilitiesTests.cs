@@ -116,6 +116,21 @@ public class UtilitiesTests
 	}
 
 	[Fact]
+	public void RestoreReportsABackupItCannotRead()
+	{
+		using (Knock knock = new Knock())
+		{
+			string backup = Backup(knock, "noservers.mdb");
+			Knock.Scalar(backup, "DROP TABLE serversTable");
+			utilities form = Show();
+			knock.ChooseFile = backup;
+			Knock.Click(form, "browseButton");
+			Knock.Click(form, "restoreButton");
+			Assert.StartsWith("Error restoring database error = ", Assert.Single(knock.Messages));
+		}
+	}
+
+	[Fact]
 	public void RestoreRefusesNothingChosenAndFilesThatAreNotMdb()
 	{
 		using (Knock knock = new Knock())
@@ -156,6 +171,45 @@ public class UtilitiesTests
 			Assert.Equal(1L, Knock.Scalar(live, "SELECT count(*) FROM secretTable"));
 			Assert.Empty(Directory.GetFiles(knock.Folder + "/Messages/Retry"));
 			Assert.Empty(Directory.GetFiles(knock.Folder + "/Messages/Relay"));
+		}
+	}
+
+	[Fact]
+	public void RepairKeepsAddressesWithoutANameAndReportsTheRowsItSkips()
+	{
+		using (Knock knock = new Knock())
+		{
+			string live = knock.DataPath + "knockitV2.mdb";
+			Knock.Scalar(live, Address, "a@x.com", null, "A", "pop", "no", 2, 200, "s", DateTime.Today, DateTime.Today, "srv", "path", "none");
+			Knock.Scalar(live, Server, "mail.x.com", null, true);
+			Knock.Scalar(live, Secret, "sec1", 3, 10, null, true);
+			Knock.Click(Show(), "repairButton");
+			Assert.Equal("none", Knock.Scalar(live, string.Format(Column, "emailName"), "a@x.com"));
+			Assert.Equal(new[] { "1 server records could not be read and were skipped", "1 secret records could not be read and were skipped" }, knock.Messages);
+		}
+	}
+
+	// A table of temp.mdb that refuses every write stands for a locked or damaged file.
+	[Theory]
+	[InlineData("addressStatus", "2365 Error checking addresses error = ")]
+	[InlineData("serversTable", "2373 Error checking servers table error = ")]
+	[InlineData("secretTable", "2382 Error checking secrets table error = ")]
+	[InlineData("settings", "2390 Error checking settings table error = ")]
+	public void RepairReportsATableItCannotWrite(string table, string message)
+	{
+		using (Knock knock = new Knock())
+		{
+			string live = knock.DataPath + "knockitV2.mdb";
+			Knock.Scalar(live, Address, "marker@x.com", "M", "M", "pop", "no", 2, 200, "m", DateTime.Today, DateTime.Today, "srv", "path", "none");
+			Knock.Scalar(live, Server, "mail.x.com", "ok", true);
+			Knock.Scalar(live, Secret, "sec1", 3, 10, DateTime.Today, true);
+			Knock.Scalar(live, "UPDATE settings SET subjectText = ?", "Changed");
+			Knock.Scalar(knock.DataPath + "template.mdb", string.Format("CREATE TRIGGER refuseInsert BEFORE INSERT ON {0} BEGIN SELECT RAISE(ABORT, 'refused'); END; CREATE TRIGGER refuseUpdate BEFORE UPDATE ON {0} BEGIN SELECT RAISE(ABORT, 'refused'); END", table));
+			Knock.Click(Show(), "repairButton");
+			Assert.StartsWith(message, Assert.Single(knock.Messages));
+			// Only a failed address table keeps the old database in place.
+			Assert.Equal(table != "addressStatus", File.Exists(knock.DataPath + "knockitV2-1.mdb"));
+			Assert.Equal(1L, Knock.Scalar(live, "SELECT count(*) FROM addressStatus"));
 		}
 	}
 

@@ -302,8 +302,10 @@ namespace KnockUtilities
 								MessageBox.Show("DataBase Restore Complete");
 							}
 						}
-						catch(Exception)
-						{					
+						catch(Exception ex)
+						{
+							myBackUpConnection.Close();
+							MessageBox.Show("Error restoring database error = " + ex.Message);
 						}
 						// The status form is closed whether or not the restore succeeded.
 						if(myStatus != null) 
@@ -349,9 +351,9 @@ namespace KnockUtilities
 
 		private void helpMenuItem_Click(object sender, System.EventArgs e)
 		{
-			// The help file is looked for in the folder that contains "Data". A data path without
-			// "Data" makes IndexOf return -1 and Substring throw.
-			string fileName = myDataPath.Substring(0,myDataPath.IndexOf("Data"));
+			// The help file is looked for in the folder that contains the last "Data". A data path
+			// without "Data" makes LastIndexOf return -1 and Substring throw.
+			string fileName = myDataPath.Substring(0,myDataPath.LastIndexOf("Data"));
 			System.Diagnostics.ProcessStartInfo si = new 
 				System.Diagnostics.ProcessStartInfo();
 			si.FileName = fileName + "HelpFiles.chm" ;
@@ -500,7 +502,7 @@ namespace KnockUtilities
 								// started.
 								if (addNewDataSet.Tables["addressStatus"].Rows.Find(emailAddress) == null) 
 								{
-									emailName = checkString ((string) myDataRow ["emailName"],64);
+									emailName = checkString (myDataRow ["emailName"] as string,64);
 									if (myDataRow ["name"] != DBNull.Value ) 
 									{
 										name = checkString ((string) myDataRow ["name"],50);
@@ -541,12 +543,13 @@ namespace KnockUtilities
 									{
 										numMessagesReceived = 1;
 									}
-									// addressStatus is not reset for each row, so a null status
-									// takes the value from the previous row that was accepted, or
-									// 300 for the first one.
 									if (myDataRow ["status"] != DBNull.Value ) 
 									{
 										addressStatus = (int) myDataRow ["status"];
+									}
+									else 
+									{
+										addressStatus = 300;
 									}
 									if (myDataRow ["firstReceivedDate"] != DBNull.Value ) 
 									{
@@ -664,9 +667,6 @@ namespace KnockUtilities
 				}
 				retValue = true;
 			}
-			catch(Exception) 
-			{
-			}
 			finally 
 			{
 				myTempConnection.Close();	
@@ -682,24 +682,24 @@ namespace KnockUtilities
 			if (myIpString.Length > 0) 
 			{
 				string[] ipArray = myIpString.Split(' ');
-				Hashtable mySortedList = new Hashtable();
+				ArrayList mySortedList = new ArrayList();
                 
 				for (int i=0; i<ipArray.Length; i++) 
 				{
-					if (ipArray[i].Trim().Length > 10) 
+					if (ipArray[i].Trim().Length > 6) 
 					{
 						// MinimuCapacity requried is 255A255A255A255
 						if (! mySortedList.Contains(ipArray[i].Trim())) 
 						{
-							mySortedList.Add(ipArray[i].Trim(), 1);	
+							mySortedList.Add(ipArray[i].Trim());	
 						}
 					}
 				}
-				IDictionaryEnumerator myList = mySortedList.GetEnumerator();
+				IEnumerator myList = mySortedList.GetEnumerator();
 				while (myList.MoveNext ()) 
 				{
-					// Every key is followed by a space; the final Trim removes the trailing one.
-					retValue = retValue + myList.Key.ToString() + " " ;
+					// Every address is followed by a space; the final Trim removes the trailing one.
+					retValue = retValue + myList.Current.ToString() + " " ;
 				}            
 			}
 			// An empty or fully filtered input is stored as "none", the same value used for a null
@@ -780,7 +780,7 @@ namespace KnockUtilities
 						newRow ["server"] = checkString((string)myDataRow["server"],64);
 						newRow ["status"] = checkString((string)myDataRow["status"],50);
 						// A null listServ, server or status fails the cast; the row is counted as
-						// an error and skipped.
+						// an error, skipped and reported after the loop.
 						newRow ["listServ"] = (bool) myDataRow ["listServ"];
 						myServerTempDataSet.Tables["ServersTable"].Rows.Add(newRow);
 					}
@@ -795,6 +795,10 @@ namespace KnockUtilities
 				{
 					myErrorCount = myErrorCount + 1;
 				}
+			}
+			if (myErrorCount > 0) 
+			{
+				MessageBox.Show(myErrorCount + " server records could not be read and were skipped");
 			}
             
 			try 
@@ -830,8 +834,9 @@ namespace KnockUtilities
 						MessageBox.Show("Errors in data: "+ myString , " Please Fix " , MessageBoxButtons.OK , MessageBoxIcon.Error);
 					}
 				}           }
-			catch(Exception) 
+			finally 
 			{
+				myTempConnection.Close();
 			}
      
 		}
@@ -897,6 +902,10 @@ namespace KnockUtilities
 					myErrorCount = myErrorCount + 1;
 				}
 			}
+			if (myErrorCount > 0) 
+			{
+				MessageBox.Show(myErrorCount + " server records could not be read and were skipped");
+			}
             
 			try 
 			{
@@ -931,8 +940,9 @@ namespace KnockUtilities
 					}
 				}           
 			}
-			catch(Exception) 
+			finally 
 			{
+				myTempConnection.Close();
 			}
      
 		}

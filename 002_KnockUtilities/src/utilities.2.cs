@@ -77,7 +77,7 @@ namespace KnockUtilities
 				    catch(Exception)
 				    {
 					    // A row whose cast or cleaning fails is skipped and counted, and the loop
-					    // goes on with the next row. The count is never shown to the user.
+					    // goes on with the next row. The count is shown after the loop.
 					    badData++;
 				    }
                 }
@@ -86,6 +86,10 @@ namespace KnockUtilities
 					MessageBox.Show(e6.Message);
 				}
 			}
+            if (badData > 0)
+            {
+                MessageBox.Show(badData + " secret records could not be read and were skipped");
+            }
 		
 
             try
@@ -122,7 +126,7 @@ namespace KnockUtilities
                         MessageBox.Show("Errors in data: " + theError, " Please Fix ",MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
-            }catch{}
+            }
             finally{myTempConnection.Close();}
         }
 
@@ -186,8 +190,6 @@ namespace KnockUtilities
 			
 			try
 			{
-				// Unlike the secrets version, this method has no finally block. If Update throws,
-				// the temp connection can stay open until fixButton_Click closes it.
 				DataSet changes = myTempSettingsDataSet1.GetChanges(); 
 				if (changes != null)
 				{
@@ -216,8 +218,10 @@ namespace KnockUtilities
                         MessageBox.Show("Errors in data: " + theError, " Please Fix ", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
-			}catch
+			}
+			finally
 			{
+				myTempConnection.Close();
 			}
 		}
 
@@ -295,11 +299,11 @@ namespace KnockUtilities
 						catch (Exception exAddress)
 						{
 							MessageBox.Show("2365 Error checking addresses error = "+exAddress.Message);
+							success = false;
 						}
 
 						// The servers, secrets, settings and save steps run only if the address
-						// check returned true. If checkAddressTable throws, success keeps the true
-						// from createTempFile and these steps still run.
+						// check succeeded.
 						if (success)
 						{
 							try
@@ -431,10 +435,10 @@ namespace KnockUtilities
 		private void clearEmailFiles()
 		{
 			string myPath = myDataPath;
-			// Derives the messages folder by replacing every "Data" in the path. For example,
+			// Derives the messages folder by replacing the last "Data" in the path. For example,
 			// C:\App\Data\ becomes C:\App\Messages\, and the pending folders are then
 			// C:\App\Messages\Retry and C:\App\Messages\Relay.
-			myPath = myPath.Replace("Data","Messages");
+			myPath = System.Text.RegularExpressions.Regex.Replace(myPath,"Data(?!.*Data)","Messages");
 			string retryPath = myPath + "Retry";
 			string relayPath = myPath + "Relay";
 			DirectoryInfo d;

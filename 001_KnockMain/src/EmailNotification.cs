@@ -150,6 +150,7 @@ namespace KnockMain
 			}
 			catch(Exception ex)
 			{
+				myNotificationConnection.Close();
 				MessageBox.Show("An error occurred loading the form: " + ex.Message,"Error", MessageBoxButtons.OK,MessageBoxIcon.Stop);
 			}
 
@@ -246,6 +247,7 @@ namespace KnockMain
 			}
 			catch(Exception ex)
 			{
+				myNotificationConnection.Close();
 				MessageBox.Show("Error updating Notification the error = "+ex.Message,"Error",
 					MessageBoxButtons.OK,MessageBoxIcon.Stop);
 			}
@@ -258,9 +260,9 @@ namespace KnockMain
 
 		private void menuItem7_Click(object sender, System.EventArgs e)
 		{
-			// This keeps everything before the first "Data". For example, "C:\App\Data\" gives
-			// "C:\App\". If "Data" is absent, IndexOf returns -1 and Substring throws.
-			string helpPath = myDataPath.Substring(0,myDataPath.IndexOf("Data"));
+			// This keeps everything before the last "Data". For example, "C:\App\Data\" gives
+			// "C:\App\". If "Data" is absent, LastIndexOf returns -1 and Substring throws.
+			string helpPath = myDataPath.Substring(0,myDataPath.LastIndexOf("Data"));
 			ProcessStartInfo startInfo = new ProcessStartInfo();
 			startInfo.FileName = helpPath+"HelpFiles.chm";
 			startInfo.WorkingDirectory = helpPath;

@@ -70,8 +70,14 @@ namespace KnockMain
 				// color.
 				defaultColor=this.exitButton.BackColor;
 				FileStream fss = new FileStream(myDataPath + "Subjects.xml",FileMode.Open,FileAccess.Read,FileShare.ReadWrite);
-				ds.ReadXml(fss);
-				fss.Close();
+				try
+				{
+					ds.ReadXml(fss);
+				}
+				finally
+				{
+					fss.Close();
+				}
 				dataGrid1.DataSource=ds.Tables["Phrases"];
 				// Loading the list is not an edit, so save starts out unhighlighted.
 				hasChanges=false;
@@ -240,12 +246,12 @@ namespace KnockMain
 				myPhrase=myPhrase.Trim();
 				DataRow foundRow=ds.Tables["Phrases"].Rows.Find(myPhrase);
 				// A new entry must not already be in the list and must be longer than 3
-				// characters. The lookup uses the trimmed text, but the length test and the stored
-				// value use the text as typed, so "win" (3) is refused and "spam" (4) is added.
-				if((foundRow==null)&&(this.phraseBox.Text.Length>3))
+				// characters. The lookup, the length test and the stored value use the trimmed
+				// text, so "win" (3) is refused and "spam" (4) is added.
+				if((foundRow==null)&&(myPhrase.Length>3))
 				{
 					DataRow dr=ds.Tables["Phrases"].NewRow();
-					dr["phrase"]=this.phraseBox.Text;
+					dr["phrase"]=myPhrase;
 					ds.Tables["Phrases"].Rows.Add(dr);
 					this.hasChanges=true;
 					this.setButtonBackColors("save");
@@ -271,29 +277,36 @@ namespace KnockMain
 
 		private void saveButton_Click(object sender, System.EventArgs e)
 		{
-			WriteXmlToFile(this.ds);
-			this.hasChanges=false;
+			this.hasChanges=!WriteXmlToFile(this.ds);
 			this.setButtonBackColors("default");
 		}
-		void WriteXmlToFile(DataSet myDataSet)
+		bool WriteXmlToFile(DataSet myDataSet)
 		{
 			try
 			{
 				if(myDataSet==null)
 				{
-					return;
+					return false;
 				}
 				String fName=myDataPath+@"Subjects.xml";
 
 				//Now save the XML to the file.
 				FileStream myFileStream = new FileStream(fName,FileMode.Create);
 				XmlTextWriter outFile = new XmlTextWriter(myFileStream,System.Text.Encoding.Unicode);
-				myDataSet.WriteXml(outFile);//writes XMl representation of the DS to the file
-				outFile.Close();
+				try
+				{
+					myDataSet.WriteXml(outFile);//writes XMl representation of the DS to the file
+				}
+				finally
+				{
+					outFile.Close();
+				}
+				return true;
 			}
 			catch(Exception ex)
 			{
 				MessageBox.Show("Error Writing XML file error = " + ex.Message);
+				return false;
 			}
 		}
 
@@ -316,10 +329,10 @@ namespace KnockMain
 				RegistryKey regKey1 = Registry.LocalMachine.OpenSubKey("Software\\Caldenor Networks\\myDataPath");
 				myDataPath=(string)regKey1.GetValue("DataPath");
 				regKey1.Close();
-				// The help folder is the part of DataPath before the first "Data". For example,
+				// The help folder is the part of DataPath before the last "Data". For example,
 				// "C:\App\Data\" gives "C:\App\". If "Data" is absent, Substring throws and the
 				// catch leaves help unopened.
-				string myPath=myDataPath.Substring(0,myDataPath.IndexOf("Data"));
+				string myPath=myDataPath.Substring(0,myDataPath.LastIndexOf("Data"));
 				System.Diagnostics.ProcessStartInfo hlpPSI = new ProcessStartInfo();
 				hlpPSI.FileName=myPath + "HelpFiles.chm";
 				hlpPSI.WorkingDirectory=myPath;

@@ -265,6 +265,18 @@ public class UtilitiesTests
 	}
 
 	[Fact]
+	public void RestoreDefaultReportsABackupItCannotRead()
+	{
+		using (Knock knock = new Knock())
+		{
+			Knock.Scalar(Backup(knock, "Data/knockitV2Bak.mdb"), "DROP TABLE secretTable");
+			RunMain(knock, "restoreDefault");
+			Assert.Equal(2, knock.Messages.Count);
+			Assert.StartsWith("There was a problem restoring your database", knock.Messages[0]);
+		}
+	}
+
+	[Fact]
 	public void FixErrorsRepairsTheDatabase()
 	{
 		using (Knock knock = new Knock())

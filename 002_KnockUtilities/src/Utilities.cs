@@ -305,6 +305,13 @@ namespace KnockUtilities
 						catch(Exception ex)
 						{
 							myBackUpConnection.Close();
+							// During an automatic restore the failure goes on to autoRestore, which
+							// reports it in place of its done message.
+							if(autoRestoreFlag)
+							{
+								myStatus.Close();
+								throw;
+							}
 							MessageBox.Show("Error restoring database error = " + ex.Message);
 						}
 						// The status form is closed whether or not the restore succeeded.
@@ -325,6 +332,7 @@ namespace KnockUtilities
 			}
 			catch(Exception)
 			{
+				if(autoRestoreFlag) throw;
 			}
 		}
 

@@ -347,7 +347,6 @@ namespace KnockMain
 		{
 					AboutBox aboutDlg = new AboutBox();
 					aboutDlg.ShowDialog(this);
-                    DialogResult dr = aboutDlg.DialogResult;
 		}
 
     /// <summary>

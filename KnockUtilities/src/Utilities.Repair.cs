@@ -29,17 +29,14 @@ namespace KnockUtilities
 
             myTempConnection.Open(); 
 
-            int aLoop = myTempSecretsAdapter.Fill(myTempSecretsDataSet1);
+            myTempSecretsAdapter.Fill(myTempSecretsDataSet1);
             myTempConnection.Close();
 	
             int count=0;
             int badData=0;
-            int myCount=1;
 
-            int currecords=myDataSet.Tables["SecretTable"].Rows.Count;
             
             System.Collections.IEnumerator myEnumerator = myDataSet.Tables ["SecretTable"].Rows.GetEnumerator ();
-		    aLoop = 0;
             while ( myEnumerator.MoveNext ()){
                 count++;
                 System.Data.DataRow dr= (System.Data.DataRow) myEnumerator.Current;
@@ -108,16 +105,14 @@ namespace KnockUtilities
                     if (dtErrors.Length==0)
                     {
                         myTempConnection.Open();
-                        aLoop = myTempSecretsAdapter.Update(changes, "SecretTable");
+                        myTempSecretsAdapter.Update(changes, "SecretTable");
                         myTempConnection.Close();
-                        aLoop = 0;
                     }
                     else
                     {
                         string theError = "";
                         foreach (System.Data.DataRow aRow in dtErrors)
                         {
-                            aLoop++;
                             foreach (System.Data.DataColumn aColumn in aRow.GetColumnsInError())
                             {
                                 theError += aRow.GetColumnError(aColumn) + "\n";
@@ -148,7 +143,7 @@ namespace KnockUtilities
                 "Jet OLEDB:SFP=False";
 			
             myTempConnection.Open(); 
-            int aLoop = myTempSettingsAdapter.Fill(myTempSettingsDataSet1);
+            myTempSettingsAdapter.Fill(myTempSettingsDataSet1);
             myTempConnection.Close();
 	
 			// The settings table is expected to hold a single row with key 1. If the source has no
@@ -200,16 +195,14 @@ namespace KnockUtilities
 					if (dtErrors.Length==0)
 					{
 						myTempConnection.Open();
-                        aLoop = myTempSettingsAdapter.Update(changes, "Settings");
+                        myTempSettingsAdapter.Update(changes, "Settings");
 						myTempConnection.Close();
-						aLoop = 0;
 					}
 					else
 					{
 						string theError ="";
 						foreach (DataRow aRow in dtErrors)
 						{
-							aLoop++;
 							foreach (DataColumn aColumn in aRow.GetColumnsInError())
 							{
 								theError +=aRow.GetColumnError(aColumn) + "\n";

@@ -212,7 +212,6 @@ namespace KnockUtilities
 					if (backUpFileOk) 
 					{
 						Cursor.Current = Cursors.WaitCursor;
-						myStatus = null;
 						// put up a message indicating Restore process is running and it may take a while
 						myStatus = new StatusForm();
 						myStatus.Show();
@@ -456,18 +455,16 @@ namespace KnockUtilities
 			int addressStatus = 300;
 			string returnPath = "", lastServer = "";
 			string ipAddresses = "none";
-			int id =1;
 
 			myTempConnection.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Password=\"\";User ID=Admin;Data Source=" + myDataPath + myFileName + ";Mode=Share Deny None;Extended Properties=\"\";Jet OLEDB:System database=\"\";Jet OLEDB:Registry Path=\"\";Jet OLEDB:Database Password=\"\";Jet OLEDB:Engine Type=5;Jet OLEDB:Database Locking Mode=1;Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Global Bulk Transactions=1;Jet OLEDB:New Database Password=\"\";Jet OLEDB:Create System Database=False;Jet OLEDB:Encrypt Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;Jet OLEDB:Compact Without Replica Repair=False;Jet OLEDB:SFP=False";
 			myTempAddressDataSet addNewDataSet = new myTempAddressDataSet();
 			addNewDataSet.Clear();
 			myTempConnection.Open();
-			int intValue = myTempAddressAdapter.Fill(addNewDataSet);
+			myTempAddressAdapter.Fill(addNewDataSet);
 			myTempConnection.Close();
 			IEnumerator myEnumerator = myDataSet.Tables["addressStatus"].Rows.GetEnumerator();
 			int counter = 0;
 			int errorCount = 0;
-			intValue =  0;
 			if (myStatus == null) 
 			{
 				myStatus = new StatusForm();
@@ -481,7 +478,6 @@ namespace KnockUtilities
 				
 				try 
 				{
-					intValue = intValue + 1;
 					DataRow myDataRow;
 					counter = counter + 1;
 					myStatus.ProgressCurrentValue = counter;
@@ -653,9 +649,8 @@ namespace KnockUtilities
 					if (myErrors.Length == 0) 
 					{
 						myTempConnection.Open();
-						intValue = myTempAddressAdapter.Update(myChanges, "addressStatus");
+						myTempAddressAdapter.Update(myChanges, "addressStatus");
 						myTempConnection.Close();
-						intValue = 0;
 					}
 					else 
 					{
@@ -663,7 +658,6 @@ namespace KnockUtilities
 						foreach (DataRow myRow in
 							myErrors) 
 						{
-							intValue++;
 							foreach (DataColumn myColumn in
 								myRow.GetColumnsInError()) 
 							{
@@ -734,14 +728,12 @@ namespace KnockUtilities
 			myRepairConnection.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Password=\"\";User ID=Admin;Data Source=" + myDataPath + "knockitV2.mdb;Mode=Share Deny None;Extended Properties=\"\";Jet OLEDB:System database=\"\";Jet OLEDB:Registry Path=\"\";Jet OLEDB:Database Password=\"\";Jet OLEDB:Engine Type=5;Jet OLEDB:Database Locking Mode=1;Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Global Bulk Transactions=1;Jet OLEDB:New Database Password=\"\";Jet OLEDB:Create System Database=False;Jet OLEDB:Encrypt Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;Jet OLEDB:Compact Without Replica Repair=False;Jet OLEDB:SFP=False";
 			myServersDataSet1.Clear();
 			myRepairConnection.Open();
-			int intValue = myServersAdapter.Fill(myServersDataSet1);
+			myServersAdapter.Fill(myServersDataSet1);
 			myRepairConnection.Close();
 			checkServersTable(myServersDataSet1,"temp.mdb");
 		}
 		private void checkServersTable(DataSet myDataSet,string myFileName) 
 		{
-			int idCounter;
-			int intValue;
 
 			// if they are not express the filr name as just the name of the File
 			if (myFileName.IndexOf("\\") <= 0 ) 
@@ -759,16 +751,12 @@ namespace KnockUtilities
 			myTempServersDataSet myServerTempDataSet = new myTempServersDataSet();
 			myServerTempDataSet.Clear();
 			myTempConnection.Open();
-			intValue = myTempServersAdapter.Fill( myServerTempDataSet );
+			myTempServersAdapter.Fill( myServerTempDataSet );
 			myTempConnection.Close();
 			IEnumerator myEnumerator1;
 			myEnumerator1 = myDataSet.Tables["ServersTable"].Rows.GetEnumerator();
-			int myTotalCount = myDataSet.Tables["ServersTable"].Rows.Count;
-			intValue = 0;
 			int myCounter = 0;
 			int myErrorCount = 0;
-			idCounter = 1;
-			intValue=0;
 			while ( myEnumerator1.MoveNext ()) 
 			{
 				myCounter = myCounter + 1;
@@ -821,9 +809,8 @@ namespace KnockUtilities
 					if (myRows.Length == 0) 
 					{
 						myTempConnection.Open();
-						intValue = myTempServersAdapter.Update(myChangeDataSet, "ServersTable");
+						myTempServersAdapter.Update(myChangeDataSet, "ServersTable");
 						myTempConnection.Close();
-						intValue = 0;
 					}
 					else 
 					{
@@ -831,7 +818,6 @@ namespace KnockUtilities
 						foreach (DataRow myRow in
 							myRows) 
 						{
-							intValue++;
 							foreach (DataColumn myColumn in
 								myRow.GetColumnsInError()) 
 							{
@@ -850,8 +836,6 @@ namespace KnockUtilities
 		}
 		private void checkServersTable(myServersDataSet myDataSet, string myFileName) 
 		{
-			int idCounter;
-			int intValue;
 
 			// if they are not express the filr name as just the name of the File
 			if (myFileName.IndexOf("\\") <= 0 ) 
@@ -868,16 +852,12 @@ namespace KnockUtilities
 			myTempServersDataSet myServerTempDataSet = new myTempServersDataSet();
 			myServerTempDataSet.Clear();
 			myTempConnection.Open();
-			intValue = myTempServersAdapter.Fill( myServerTempDataSet );
+			myTempServersAdapter.Fill( myServerTempDataSet );
 			myTempConnection.Close();
 			IEnumerator myEnumerator1;
 			myEnumerator1 = myDataSet.Tables["ServersTable"].Rows.GetEnumerator();
-			int myTotalCount = myDataSet.Tables["ServersTable"].Rows.Count;
-			intValue = 0;
 			int myCounter = 0;
 			int myErrorCount = 0;
-			idCounter = 1;
-			intValue=0;
 			while ( myEnumerator1.MoveNext ()) 
 			{
 				myCounter = myCounter + 1;
@@ -927,9 +907,8 @@ namespace KnockUtilities
 					if (myRows.Length == 0) 
 					{
 						myTempConnection.Open();
-						intValue = myTempServersAdapter.Update(myChangeDataSet, "ServersTable");
+						myTempServersAdapter.Update(myChangeDataSet, "ServersTable");
 						myTempConnection.Close();
-						intValue = 0;
 					}
 					else 
 					{
@@ -937,7 +916,6 @@ namespace KnockUtilities
 						foreach (DataRow myRow in
 							myRows) 
 						{
-							intValue++;
 							foreach (DataColumn myColumn in
 								myRow.GetColumnsInError()) 
 							{
@@ -960,9 +938,9 @@ namespace KnockUtilities
 			myRepairConnection.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Password=\"\";User ID=Admin;Data Source=" + myDataPath + "knockitV2.mdb;Mode=Share Deny None;Extended Properties=\"\";Jet OLEDB:System database=\"\";Jet OLEDB:Registry Path=\"\";Jet OLEDB:Database Password=\"\";Jet OLEDB:Engine Type=5;Jet OLEDB:Database Locking Mode=1;Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Global Bulk Transactions=1;Jet OLEDB:New Database Password=\"\";Jet OLEDB:Create System Database=False;Jet OLEDB:Encrypt Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;Jet OLEDB:Compact Without Replica Repair=False;Jet OLEDB:SFP=False";
 			mySecretsDataSet1.Clear();
 			myRepairConnection.Open();
-			int intValue = mySecretsAdapter.Fill(mySecretsDataSet1);
+			mySecretsAdapter.Fill(mySecretsDataSet1);
 			myRepairConnection.Close();
-			checkSecretsTable((DataSet)mySecretsDataSet1,"temp.mdb");
+			checkSecretsTable(mySecretsDataSet1,"temp.mdb");
 		}
 		#endregion
  	}

@@ -115,7 +115,7 @@ public class KnockMainTests
 	{
 		using (Knock knock = new Knock())
 		{
-			((MenuItem)Knock.Field(Show<EmailNotification>(), "menuItem8")).PerformClick();
+			((MenuItem)Knock.Field(Show<EmailNotification>(), "aboutMenuItem")).PerformClick();
 			((MenuItem)Knock.Field(Show<Subjects>(), "aboutMenuItem")).PerformClick();
 			Assert.Equal(2, knock.Messages.Count);
 			Assert.All(knock.Messages, text => Assert.Matches("^About KnockMain\n(.*\n)*Version 1.0.0.0", text));

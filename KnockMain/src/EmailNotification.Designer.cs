@@ -27,8 +27,8 @@ namespace KnockMain
 			this.menuItem4 = new System.Windows.Forms.MenuItem();
 			this.menuItem5 = new System.Windows.Forms.MenuItem();
 			this.menuItem6 = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
-			this.menuItem8 = new System.Windows.Forms.MenuItem();
+			this.helpMenuItem = new System.Windows.Forms.MenuItem();
+			this.aboutMenuItem = new System.Windows.Forms.MenuItem();
 			this.pictureBox1 = new System.Windows.Forms.PictureBox();
 			this.myNotificationConnection = new System.Data.OleDb.OleDbConnection();
 			this.myNotificationAdapter = new System.Data.OleDb.OleDbDataAdapter();
@@ -176,21 +176,21 @@ namespace KnockMain
 			// 
 			this.menuItem6.Index = 1;
 			this.menuItem6.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem7,
-																					  this.menuItem8});
+																					  this.helpMenuItem,
+																					  this.aboutMenuItem});
 			this.menuItem6.Text = "&Help";
 			// 
-			// menuItem7
+			// helpMenuItem
 			// 
-			this.menuItem7.Index = 0;
-			this.menuItem7.Text = "&Help";
-			this.menuItem7.Click += new System.EventHandler(this.menuItem7_Click);
+			this.helpMenuItem.Index = 0;
+			this.helpMenuItem.Text = "&Help";
+			this.helpMenuItem.Click += new System.EventHandler(this.helpMenuItem_Click);
 			// 
-			// menuItem8
+			// aboutMenuItem
 			// 
-			this.menuItem8.Index = 1;
-			this.menuItem8.Text = "&About";
-			this.menuItem8.Click += new System.EventHandler(this.menuItem8_Click);
+			this.aboutMenuItem.Index = 1;
+			this.aboutMenuItem.Text = "&About";
+			this.aboutMenuItem.Click += new System.EventHandler(this.aboutMenuItem_Click);
 			// 
 			// pictureBox1
 			// 

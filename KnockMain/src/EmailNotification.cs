@@ -52,8 +52,8 @@ namespace KnockMain
 		private System.Data.OleDb.OleDbCommand oleDbDeleteCommand1;
 		private System.Windows.Forms.PictureBox pictureBox1;
 		private System.Windows.Forms.MenuItem menuItem6;
-		private System.Windows.Forms.MenuItem menuItem7;
-		private System.Windows.Forms.MenuItem menuItem8;
+		private System.Windows.Forms.MenuItem helpMenuItem;
+		private System.Windows.Forms.MenuItem aboutMenuItem;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -258,7 +258,7 @@ namespace KnockMain
 			this.Close();
 		}
 
-		private void menuItem7_Click(object sender, System.EventArgs e)
+		private void helpMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// This keeps everything before the last "Data". For example, "C:\App\Data\" gives
 			// "C:\App\". If "Data" is absent, LastIndexOf returns -1 and Substring throws.
@@ -269,7 +269,7 @@ namespace KnockMain
 			Process.Start(startInfo);
 		}
 
-		private void menuItem8_Click(object sender, System.EventArgs e)
+		private void aboutMenuItem_Click(object sender, System.EventArgs e)
 		{
 			AboutBox myAboutBox = new AboutBox();
 			myAboutBox.ShowDialog(this);

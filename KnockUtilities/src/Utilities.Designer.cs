@@ -124,7 +124,7 @@ namespace KnockUtilities
 			this.repairButton.Size = new System.Drawing.Size(104, 23);
 			this.repairButton.TabIndex = 3;
 			this.repairButton.Text = "Re&pair";
-			this.repairButton.Click += new System.EventHandler(this.fixButton_Click);
+			this.repairButton.Click += new System.EventHandler(this.repairButton_Click);
 			// 
 			// checkFileNameButton
 			// 
@@ -365,7 +365,7 @@ namespace KnockUtilities
 			this.Menu = this.mainMenu1;
 			this.Name = "utilities";
 			this.Text = "Knock Utilities";
-			this.Load += new System.EventHandler(this.utilities_Load_1);
+			this.Load += new System.EventHandler(this.utilities_Load);
 			this.ResumeLayout(false);
 		}
 		#endregion

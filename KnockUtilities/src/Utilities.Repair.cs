@@ -78,9 +78,9 @@ namespace KnockUtilities
 					    badData++;
 				    }
                 }
-				catch (System.Exception e6)
+				catch (System.Exception ex)
 				{
-					MessageBox.Show(e6.Message);
+					MessageBox.Show(ex.Message);
 				}
 			}
             if (badData > 0)
@@ -267,7 +267,7 @@ namespace KnockUtilities
             Close();
         }
 
-        private void fixButton_Click(object sender, System.EventArgs e)
+        private void repairButton_Click(object sender, System.EventArgs e)
         {
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
                 myStatus = new StatusForm();
@@ -462,7 +462,7 @@ namespace KnockUtilities
 			catch(Exception){}
 		}
 
-        private void utilities_Load_1(object sender, EventArgs e)
+        private void utilities_Load(object sender, EventArgs e)
         {
             browseButton.Select();
         }

@@ -204,14 +204,8 @@ namespace KnockMain
 		{
 			try
 			{
-				// Write the message file to the directory
-				//
-				string localFile = "userMessage.txt";
-
 				DataRow managerRow = myNotificationDataSet1.Tables["settings"].Rows.Find(1);
 
-				string userValue = myDataPath+localFile ;
-				
 				// Only an empty box gets the default. A box holding only spaces is saved as an
 				// empty string after Trim.
 				if(subjectText.Text.Length ==0)

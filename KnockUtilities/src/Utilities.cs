@@ -688,9 +688,9 @@ namespace KnockUtilities
                 
 				for (int i=0; i<ipArray.Length; i++) 
 				{
+					// The shortest dotted address, 0.0.0.0, has 7 characters.
 					if (ipArray[i].Trim().Length > 6) 
 					{
-						// MinimuCapacity requried is 255A255A255A255
 						if (! mySortedList.Contains(ipArray[i].Trim())) 
 						{
 							mySortedList.Add(ipArray[i].Trim());	
